@@ -18,3 +18,37 @@ public enum EBillingShop
     cash = 0,	// 캐시상점
     popup,      // 팝업 상점
 }
+
+/// <summary>
+/// One billing shop: its products from the billing product table, in table order.
+/// </summary>
+public class DCBillingShop
+{
+	private EBillingShop m_Shop;
+	private DCBillingProduct[] m_Products;
+
+	public DCBillingShop(EBillingShop _shop)
+	{
+		m_Shop = _shop;
+	}
+
+	/// <summary>The products built on the first call, and again when _update is true.</summary>
+	public DCBillingProduct[] GetCachedProducts(bool _update)
+	{
+		if (m_Products == null || _update)
+		{
+			var products = new System.Collections.Generic.List<DCBillingProduct>();
+			DCNetBillingProduct table = DCTableManager.Instance.GetConstTable<DCNetBillingProduct>();
+			if (table != null)
+			{
+				foreach (DCNetBillingProduct.Data data in table.DataList)
+				{
+					if (data.shop == m_Shop)
+						products.Add(DCBillingProduct.Create(data));
+				}
+			}
+			m_Products = products.ToArray();
+		}
+		return m_Products;
+	}
+}

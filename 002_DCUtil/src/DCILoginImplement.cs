@@ -1,4 +1,5 @@
 using System.Collections;
+using DCError = DCErrorHandling.DCError;
 
 /// <summary>
 /// 로그인 진행 과정에서 호출되는 interface. 사용자가 직접 구현하여 필요한 부분을 실행시킴.

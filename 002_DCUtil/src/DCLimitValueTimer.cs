@@ -17,3 +17,13 @@ public interface IDCWebviewVisibleChecker
 /// The callback takes the timer's nested Notify type.
 /// </summary>
 public delegate void LimitValueTimerDelegate(DCLimitValueTimer.Notify _notify);
+
+/// <summary>
+/// Only its Notify is named, in the delegate above that nothing uses here.
+/// </summary>
+public class DCLimitValueTimer
+{
+	public class Notify
+	{
+	}
+}

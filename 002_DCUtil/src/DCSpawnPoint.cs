@@ -184,7 +184,7 @@ public class DCSpawnPoint : MonoBehaviour
         // キャラステータス表示初期化
         if ( Dungeon.UISet )
         {
-            if ( TeamType == ETeam.Ego )
+            if ( TeamType == ETeam.Ally )
             {
                 Dungeon.UISet.InitializeEgoTeamInfo();
             }

@@ -23,7 +23,7 @@ public class DCSpawnPointGroup : MonoBehaviour
 	        foreach (var point in points)
 	        {
 	            point.gameObject.SetActive(false);
-	            if ( ETeam.Ego == point.TeamType )
+	            if ( ETeam.Ally == point.TeamType )
 	            {
 	                // A teleport point is kept only when TeleportStage is above 0, and then it is
 	                // left out of the spawn lists. If there are several, the last one found wins.

@@ -1,0 +1,13 @@
+/// <summary>
+/// A trial dungeon's slot on the world map; only its state is used here.
+/// </summary>
+public class DCUITrialDungeonSlot
+{
+	public enum State
+	{
+		Lock,
+		Open,
+		Progress,
+		Clear,
+	}
+}

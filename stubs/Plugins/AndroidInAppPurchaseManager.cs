@@ -1,0 +1,42 @@
+// Stand-in for the Android in-app billing plug-in (AndroidInAppPurchaseManager, its inventory and
+// GoogleProductTemplate), written from this repo's callers. Billing is not rebuilt: the inventory is
+// the store's catalogue of product details, which the host fills with AddProduct.
+using System.Collections.Generic;
+
+public class AndroidInAppPurchaseManager
+{
+	public static AndroidInAppPurchaseManager instance { get; } = new AndroidInAppPurchaseManager();
+
+	public AndroidInventory inventory { get; } = new AndroidInventory();
+}
+
+public class AndroidInventory
+{
+	private Dictionary<string, GoogleProductTemplate> m_products = new Dictionary<string, GoogleProductTemplate>();
+
+	// null when the store has no product with that SKU
+	public GoogleProductTemplate GetProductDetails(string _sku)
+	{
+		GoogleProductTemplate product;
+		return m_products.TryGetValue(_sku, out product) ? product : null;
+	}
+
+	// host side: puts a product into the catalogue, replacing one with the same SKU
+	public void AddProduct(GoogleProductTemplate _product)
+	{
+		m_products[_product.SKU] = _product;
+	}
+
+	// host side: empties the catalogue
+	public void Clear()
+	{
+		m_products.Clear();
+	}
+}
+
+public class GoogleProductTemplate
+{
+	public string SKU;
+	public string price;				// the store's formatted price, e.g. "₩1,200" or "$0.99"
+	public string priceAmountMicros;	// the price in millionths of the currency unit, e.g. "990000"
+}
