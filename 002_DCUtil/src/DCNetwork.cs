@@ -28,6 +28,7 @@ public class DCNetwork
 			patchUrl = (string)Settings["patchUrl"];
 			docUrl = (string)Settings["docUrl"];
 			resourceVersionMin = (int)Settings["resourceVersionMin"];
+			if (Settings.ContainsKey("serviceCountry")) DCVersion.ServiceCountry = (EServiceCountry)Enum.Parse(typeof(EServiceCountry), (string)Settings["serviceCountry"]);
 			flag_init_api_complete = true;
 		}
 		catch (Exception e)
