@@ -443,6 +443,7 @@ public class DCPatchManager : MonoBehaviour
             List<string> listLoadedAssetBundleName = DownloadManager.Instance.getDependList(assetBundleName);
             listLoadedAssetBundleName.Add(assetBundleName);
             _requestHandle.AddLoadedAssetBundle(listLoadedAssetBundleName);
+            _requestHandle.SetError(DCError.ErrorType.SUCCESS);
         }
         else
         {

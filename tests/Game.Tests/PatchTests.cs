@@ -35,7 +35,7 @@ public class PatchTests
 	[InlineData(true, "Assets/Characters/Hero", false, ErrorType.SUCCESS, "common,characters")]
 	[InlineData(true, "Assets/Characters/Nobody", false, ErrorType.ASSET_PATH_IS_NOT_FOUND, "")]
 	[InlineData(true, "Assets/Characters/Villain", false, ErrorType.FAILED_TO_LOAD_ASSET_FROM_ASSETBUNDLE, "")]
-	[InlineData(true, "Assets/Scenes/Lobby", true, ErrorType.UNDEFINED, "lobby")]
+	[InlineData(true, "Assets/Scenes/Lobby", true, ErrorType.SUCCESS, "lobby")]
 	[InlineData(false, "Assets/Characters/Hero", false, ErrorType.PATCH_MANAGER_IS_NOT_INIT, "")]
 	public void LoadsFromTheBundles(bool _patched, string _path, bool _scene, ErrorType _error, string _bundles)
 	{
@@ -47,10 +47,10 @@ public class PatchTests
 
 		Assert.Equal(_error, request.Error);
 		Assert.Equal(_bundles, string.Join(",", request.LoadedAssetBundles));
-		if (_error == ErrorType.SUCCESS)
-			Assert.Equal("Hero", request.LoadedObject.name);
-		else if (_scene)
+		if (_scene)
 			Assert.IsType<AssetBundle>(request.LoadedObject);
+		else if (_error == ErrorType.SUCCESS)
+			Assert.Equal("Hero", request.LoadedObject.name);
 		else
 			Assert.Null(request.LoadedObject);
 	}
