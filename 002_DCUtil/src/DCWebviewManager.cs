@@ -1,19 +1,22 @@
+using UnityEngine;
+
 /// <summary>
-/// Shows web pages in a webview over the game and keeps what the current one was shown with.
+/// Shows web pages in a webview (the UniWebView plug-in) over the game, kept across scenes.
 /// </summary>
 public class DCWebviewManager
 {
-	public string Url { get; private set; }
-	public EWVFrameType FrameType { get; private set; }
-	public EWVHideType HideType { get; private set; }
+	public UniWebView WebView { get; private set; }
 	/// <summary>Decides from the time the user chose to hide the page whether it shows again; null: always.</summary>
 	public IDCWebviewVisibleChecker VisibleChecker { get; private set; }
 
 	public void ShowWebview(string _url, EWVFrameType _frameType, EWVHideType _hideType, IDCWebviewVisibleChecker _checker)
 	{
-		Url = _url;
-		FrameType = _frameType;
-		HideType = _hideType;
+		if (WebView == null)
+		{
+			WebView = new GameObject("UniWebView").AddComponent<UniWebView>();
+			Object.DontDestroyOnLoad(WebView.gameObject);
+		}
 		VisibleChecker = _checker;
+		WebView.Show(_url, (int)_frameType, (int)_hideType);
 	}
 }
