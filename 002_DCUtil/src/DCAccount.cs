@@ -19,6 +19,8 @@ public class DCAccount
 	public DCGameNotification gameNotification { get; private set; } = new DCGameNotification();
 	/// <summary>Playing without a sign-in account.</summary>
 	public bool Guest { get; private set; }
+	/// <summary>Raised when Load has replaced the account's data.</summary>
+	public event System.Action Loaded;
 
 	/// <summary>The account document: one JSON object with these keys, each optional.</summary>
 	private class Document
@@ -46,6 +48,8 @@ public class DCAccount
 			recordQuest.dic[quest.id] = quest;
 		dailyCounter = doc.dailyCounter;
 		openShopWhenDungeonClear = doc.openShop;
+		if (Loaded != null)
+			Loaded();
 	}
 
 	/// <summary>The account's character with that user character id, null when it has none.</summary>

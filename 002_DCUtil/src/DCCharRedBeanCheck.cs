@@ -410,6 +410,8 @@ public class DCCharRedBeanCheck
                     var newNeedCount = (materialMasterData.count_id_item_01 * _needCount) - cnt;
                     if (!CheckEvolutionMaterial(materialMasterData.id_item_01, newNeedCount))
                         return false;
+                    tmpList.Add(materialMasterData.id_item_01, cnt);
+                    AddUesdMaterial(materialMasterData.id_item_01, cnt);
                 }
             }
             else
@@ -446,6 +448,8 @@ public class DCCharRedBeanCheck
 
                         return false;
                     }
+                    tmpList.Add(materialMasterData.id_item_02, cnt);
+                    AddUesdMaterial(materialMasterData.id_item_02, cnt);
                 }
             }
             else
@@ -482,6 +486,8 @@ public class DCCharRedBeanCheck
 
                         return false;
                     }
+                    tmpList.Add(materialMasterData.id_item_03, cnt);
+                    AddUesdMaterial(materialMasterData.id_item_03, cnt);
                 }
             }
             else

@@ -24,6 +24,8 @@ public class Global : MonoBehaviour
 	public DCNetwork Network { get; private set; }
 	public DCLoadingScreen LoadingScreen { get; private set; }
 	public DCServerApi ServerApi { get; private set; }
+	/// <summary>The character red dots; the engine creates it with Global, Init runs once the account is loaded.</summary>
+	public DCCharRedBeanCheck CharRedBeanCheck;
 
 	void Awake()
 	{
@@ -37,6 +39,7 @@ public class Global : MonoBehaviour
 		SceneManager = new DCSceneManager();
 		WebviewManager = new DCWebviewManager();
 		Account = new DCAccount();
+		Account.Loaded += CharRedBeanCheck.Init;
 		ServerApi = new DCServerApi();
 		IAPManager = gameObject.AddComponent<DCIAPManager>();
 		LoadingScreen = gameObject.AddComponent<DCLoadingScreen>();
