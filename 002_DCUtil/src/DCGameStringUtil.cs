@@ -4,6 +4,6 @@ public static class DCGameStringUtil
 	public static string GetRuneDetailString(int _id)
 	{
 		DCNetRune.Data data = DCTableManager.Instance.rune.GetData(_id);
-		return null != data ? Global.Localization.GetString(data.sid_name) : string.Empty;
+		return null != data ? Global.Localization.GetString(data.sid_detail, data.detail_value) : string.Empty;
 	}
 }

@@ -28,6 +28,7 @@ public class DCNetwork
 			patchUrl = (string)Settings["patchUrl"];
 			docUrl = (string)Settings["docUrl"];
 			resourceVersionMin = (int)Settings["resourceVersionMin"];
+			DCServerTime.ServerUtcOffsetHours = Settings.ContainsKey("serverUtcOffsetHours") ? double.Parse(Settings["serverUtcOffsetHours"].ToString()) : 0;
 			flag_init_api_complete = true;
 		}
 		catch (Exception e)

@@ -57,6 +57,7 @@ public class DCTableManager
 		_Add(new DCNetQuest());
 		_Add(new DCNetVIP());
 		_Add(new DCNetBillingProduct());
+		_Add(new DCNetEffectBuff());
 	}
 
 	private T _Add<T>(T _table) where T : DCIConstTable

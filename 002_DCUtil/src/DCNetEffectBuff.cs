@@ -1,0 +1,6 @@
+/// <summary>
+/// Effect buff table: one EffectBuffData row per effect buff id.
+/// </summary>
+public class DCNetEffectBuff : DCConstTable<EffectBuffData>
+{
+}
