@@ -34,8 +34,10 @@ public class DCBillingProduct
 }
 
 /// <summary>
-/// A MonthlyFixed, LimitCount or FixedTerm product: purchasable while the account has bought it fewer
-/// times than allowed and no wait remains, from the limit state the server sent.
+/// A MonthlyFixed, LimitCount or FixedTerm product, from the limit state the server sent: purchases made
+/// and allowed, and remain_time in seconds. A MonthlyFixed product runs to the end of the month it was
+/// bought in (its slot counts the days left) and can be bought again once that time is over; a LimitCount
+/// product has no time; a FixedTerm product is sold only while its term (remain_time) runs.
 /// </summary>
 public class DCLimitedBillingProduct : DCBillingProduct, IDCPurchasable
 {
@@ -45,12 +47,14 @@ public class DCLimitedBillingProduct : DCBillingProduct, IDCPurchasable
 
 	public bool IsPurchasable()
 	{
-		return m_Data.purchase_count < m_Data.purchase_limit && GetRemainTimeToPurchase() <= 0;
+		if (m_Data.purchase_count >= m_Data.purchase_limit)
+			return false;
+		return ProductType == EBillingProductType.FixedTerm ? GetRemainTimeToPurchase() > 0 : GetRemainTimeToPurchase() <= 0;
 	}
 
-	/// <summary>Seconds until it can be bought again, 0 when it can be now.</summary>
+	/// <summary>Seconds left: of the month's purchase (MonthlyFixed) or of the sale term (FixedTerm); 0 for none.</summary>
 	public int GetRemainTimeToPurchase()
 	{
-		return m_Data.remain_time > 0 ? m_Data.remain_time : 0;
+		return ProductType != EBillingProductType.LimitCount && m_Data.remain_time > 0 ? m_Data.remain_time : 0;
 	}
 }

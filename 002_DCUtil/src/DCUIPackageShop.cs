@@ -50,6 +50,12 @@ public class DCPackageItemSlot : MonoBehaviour
                         {
                             ccard.SetData(_item.ref_id, false);
                         }
+                        else
+                        {
+                            child.parent = null;
+                            Destroy(child.gameObject);
+                            _CreateCard(_item);
+                        }
                     }
                     else
                     {

@@ -1,13 +1,36 @@
 // Stand-in for the Android in-app billing plug-in (AndroidInAppPurchaseManager, its inventory and
 // GoogleProductTemplate), written from this repo's callers. Billing is not rebuilt: the inventory is
-// the store's catalogue of product details, which the host fills with AddProduct.
+// the store's catalogue of product details, which the host fills with AddProduct, and a purchase is
+// never paid: it answers RESULT_UNPAID. Only a test's own call to the test hook PayNextPurchaseForTest
+// makes one purchase succeed; the example never calls it.
+using System;
 using System.Collections.Generic;
 
 public class AndroidInAppPurchaseManager
 {
 	public static AndroidInAppPurchaseManager instance { get; } = new AndroidInAppPurchaseManager();
 
+	public const int RESULT_PAID = 0;
+	public const int RESULT_UNPAID = 1;
+
 	public AndroidInventory inventory { get; } = new AndroidInventory();
+
+	private HashSet<string> m_paidByTest = new HashSet<string>();
+
+	// starts the purchase of _sku; the store answers through _onResult(sku, result, message)
+	public void Purchase(string _sku, Action<string, int, string> _onResult)
+	{
+		if (m_paidByTest.Remove(_sku))
+			_onResult(_sku, RESULT_PAID, "");
+		else
+			_onResult(_sku, RESULT_UNPAID, "unpaid: the store stand-in takes no payment");
+	}
+
+	// TEST HOOK, for tests only (the example never calls it): the next purchase of _sku is paid
+	public void PayNextPurchaseForTest(string _sku)
+	{
+		m_paidByTest.Add(_sku);
+	}
 }
 
 public class AndroidInventory
