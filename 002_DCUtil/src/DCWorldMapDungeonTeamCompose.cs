@@ -9,6 +9,7 @@ public class DCWorldMapDungeonTeamCompose : DCSceneElement
 	/// <summary>What the world map opens it with (DCWorldMapInfo.CreateTeamComposeParam).</summary>
 	public class Param : SceneParam
 	{
+		public DCDungeonTable dungeon;
 		public DCUITrialDungeonSlot.State trial_state;
 		public object data;
 	}

@@ -9,21 +9,24 @@ public class DCWorldMapInfo : DCSceneElement
 	public Action OpenDungeonTeamComposeDelegate { get; set; }
 	public Action CloseDelegate { get; set; }
 	public DCUITrialDungeonSlot.State TrialState { get; private set; } = DCUITrialDungeonSlot.State.Open;
-	public bool IsSetup { get; private set; }
+	/// <summary>The row of the dungeon the map is set up for (Setup), handed on to the team compose.</summary>
+	public DCDungeonTable Dungeon { get; private set; }
 
 	public void SetTrialState(DCUITrialDungeonSlot.State _state)
 	{
 		TrialState = _state;
 	}
 
+	/// <summary>Sets the map up for the dungeon being entered (DCDungeon.instance).</summary>
 	public void Setup()
 	{
-		IsSetup = true;
+		Dungeon = DCDungeon.instance ? DCDungeon.instance.DungeonRootTable : null;
 	}
 
+	/// <summary>What the team compose opens with: the map's dungeon, its trial state and _data.</summary>
 	public SceneParam CreateTeamComposeParam(object _data)
 	{
-		return new DCWorldMapDungeonTeamCompose.Param { trial_state = TrialState, data = _data };
+		return new DCWorldMapDungeonTeamCompose.Param { dungeon = Dungeon, trial_state = TrialState, data = _data };
 	}
 
 	public void OnClickTeamCompose()
