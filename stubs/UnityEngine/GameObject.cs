@@ -12,7 +12,6 @@ namespace UnityEngine
 		internal readonly List<Component> m_components = new List<Component>();
 		internal bool m_activeSelf = true, m_keep, m_asset, m_dying;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			m_name = name;
@@ -22,7 +21,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get; }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return m_activeSelf; } }
 		public bool activeInHierarchy { get { return m_activeSelf && (transform.m_parent is null || transform.m_parent.m_go.activeInHierarchy); } }
 		internal bool IsAsset { get { return transform.root.m_go.m_asset; } }
@@ -35,10 +33,9 @@ namespace UnityEngine
 			EngineHost.SyncTree(this);
 		}
 
-		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(Type componentType)
+		public T AddComponent<T>() where T : Component
 		{
-			var c = (Component)Activator.CreateInstance(componentType, true);
+			var c = (T)Activator.CreateInstance(typeof(T), true);
 			c.m_go = this;
 			FillSerializable(c, 0);
 			m_components.Add(c);
@@ -58,17 +55,17 @@ namespace UnityEngine
 			return null;
 		}
 		/// <summary>Components of this object and its descendants, depth first, skipping inactive objects.</summary>
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+		public T[] GetComponentsInChildren<T>()
 		{
 			var list = new List<T>();
-			Collect(list, includeInactive);
+			Collect(list);
 			return list.ToArray();
 		}
-		void Collect<T>(List<T> list, bool includeInactive)
+		void Collect<T>(List<T> list)
 		{
-			if (!includeInactive && !activeInHierarchy) return;
+			if (!activeInHierarchy) return;
 			foreach (var c in m_components) if (c is T t) list.Add(t);
-			foreach (var child in transform.m_children) child.m_go.Collect(list, includeInactive);
+			foreach (var child in transform.m_children) child.m_go.Collect(list);
 		}
 
 		/// <summary>The first active object in the scene with that name.</summary>
@@ -95,8 +92,7 @@ namespace UnityEngine
 		public GameObject gameObject { get { return m_go; } }
 		public Transform transform { get { return m_go.transform; } }
 		public T GetComponent<T>() { return m_go.GetComponent<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_go.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName, object value = null) { m_go.SendMessage(methodName, value); }
+		public T[] GetComponentsInChildren<T>() { return m_go.GetComponentsInChildren<T>(); }
 	}
 
 	public class Behaviour : Component
@@ -170,19 +166,19 @@ namespace UnityEngine
 		}
 
 		/// <summary>Setting the parent keeps the world position, rotation and scale (Unity's default).</summary>
-		public Transform parent { get { return m_parent; } set { SetParent(value, true); } }
-		public void SetParent(Transform p, bool worldPositionStays = true)
+		public Transform parent
 		{
-			Vector3 pos = position, scale = lossyScale;
-			Quaternion rot = rotation;
-			Attach(p);
-			if (worldPositionStays)
+			get { return m_parent; }
+			set
 			{
+				Vector3 pos = position, scale = lossyScale;
+				Quaternion rot = rotation;
+				Attach(value);
 				position = pos;
 				rotation = rot;
 				m_scale = m_parent is null ? scale : Div(scale, m_parent.lossyScale);
+				EngineHost.SyncTree(m_go);
 			}
-			EngineHost.SyncTree(m_go);
 		}
 		internal void Attach(Transform p)
 		{
