@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { WindowsPlayer, WindowsEditor, OSXPlayer, LinuxPlayer, IPhonePlayer, Android }
+	public enum RuntimePlatform { WindowsPlayer, IPhonePlayer, Android }
 
 	public static class Application
 	{
@@ -34,7 +34,6 @@ namespace UnityEngine
 		/// <summary>A setting of the stand-in: false (a release build) unless the host sets it.</summary>
 		public static bool isDebugBuild { get; set; }
 		public static void Log(object message) { EngineHost.Log("Log", message); }
-		public static void LogWarning(object message) { EngineHost.Log("Warning", message); }
 		public static void LogError(object message) { EngineHost.Log("Error", message); }
 		public static void LogException(Exception exception)
 		{
@@ -46,9 +45,8 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		internal static readonly Dictionary<string, string> s_values = new Dictionary<string, string>();
-		public static string GetString(string key, string defaultValue = "") { return s_values.TryGetValue(key, out var v) ? v : defaultValue; }
+		public static string GetString(string key) { return s_values.TryGetValue(key, out var v) ? v : ""; }
 		public static void SetString(string key, string value) { s_values[key] = value; }
-		public static bool HasKey(string key) { return s_values.ContainsKey(key); }
 		public static void DeleteAll() { s_values.Clear(); }
 	}
 
@@ -62,7 +60,6 @@ namespace UnityEngine
 			if (o is GameObject g && typeof(Component).IsAssignableFrom(systemTypeInstance)) return g.GetComponent(systemTypeInstance);
 			return o is not null && systemTypeInstance.IsInstanceOfType(o) ? o : null;
 		}
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 	}
 
 	public static class Caching
@@ -86,7 +83,6 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class RangeAttribute : Attribute
 	{
-		public readonly float min, max;
-		public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
+		public RangeAttribute(float min, float max) { }
 	}
 }

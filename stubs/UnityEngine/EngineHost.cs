@@ -68,7 +68,7 @@ namespace UnityEngine
 
 		/// <summary>The GUI.Box / GUI.Button calls of the last frame.</summary>
 		public static readonly List<GUIEntry> DrawnGUI = new List<GUIEntry>();
-		/// <summary>Debug.Log / LogWarning / LogError lines, e.g. "[Error] text".</summary>
+		/// <summary>Debug.Log / LogError / LogException lines, e.g. "[Error] text".</summary>
 		public static readonly List<string> Logs = new List<string>();
 		/// <summary>Every level Application.LoadLevel loaded, in order.</summary>
 		public static readonly List<string> LoadedLevels = new List<string>();

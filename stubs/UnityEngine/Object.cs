@@ -25,7 +25,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return !Dead(o); }
 		public override bool Equals(object other) { return (other is null || other is Object) && this == (Object)other; }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		/// <summary>Destroyed at the end of the frame.</summary>
 		public static void Destroy(Object obj) { if (obj) EngineHost.s_destroyQueue.Add(obj); }
