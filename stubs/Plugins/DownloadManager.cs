@@ -59,16 +59,11 @@ public class DownloadManager : MonoBehaviour
 		}
 	}
 
-	// disposes every download and forgets the bundle list; the next Instance starts over
+	// forgets every download and the bundle list; the next Instance starts over
 	public static void UnLoad()
 	{
 		if (s_instance != null)
 		{
-			foreach (WWW www in s_instance.m_wwws.Values)
-			{
-				www.Dispose();
-			}
-			s_instance.m_wwws.Clear();
 			Destroy(s_instance.gameObject);
 		}
 		s_instance = null;
@@ -160,15 +155,10 @@ public class DownloadManager : MonoBehaviour
 
 	public void DisposeWWW(string _bundleFileName)
 	{
-		WWW www;
-		if (m_wwws.TryGetValue(_bundleFileName, out www))
-		{
-			m_wwws.Remove(_bundleFileName);
-			www.Dispose();
-		}
+		m_wwws.Remove(_bundleFileName);
 	}
 
-	// average progress of those files' downloads, 0..1 (a file not being downloaded counts 0)
+	// the share of those files whose download is done, 0..1 (a file not being downloaded counts 0)
 	public float ProgressOfBundles(string[] _bundleFileNames)
 	{
 		if (_bundleFileNames.Length == 0)
@@ -181,7 +171,7 @@ public class DownloadManager : MonoBehaviour
 			WWW www;
 			if (m_wwws.TryGetValue(fileName, out www))
 			{
-				sum += www.isDone ? 1f : www.progress;
+				sum += www.isDone ? 1f : 0f;
 			}
 		}
 		return sum / _bundleFileNames.Length;

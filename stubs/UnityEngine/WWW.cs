@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW : IDisposable
+	public class WWW
 	{
 		static readonly HttpClient s_http = new HttpClient();
 		readonly Task m_task;
@@ -45,13 +45,12 @@ namespace UnityEngine
 
 		public string url { get; }
 		public bool isDone { get { return m_task.IsCompleted; } }
-		public float progress { get { return isDone ? 1f : 0f; } }
 		/// <summary>Null on success; the HTTP status ("404 Not Found") or the failure's message otherwise.</summary>
 		public string error { get { return isDone ? m_error : null; } }
 		public byte[] bytes { get { return isDone && m_bytes != null ? m_bytes : new byte[0]; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 
-		/// <summary>The bundle made from the downloaded bytes (made again after it was unloaded).</summary>
+		/// <summary>The bundle made from the downloaded bytes; null until done or after a failure.</summary>
 		public AssetBundle assetBundle
 		{
 			get
@@ -61,14 +60,11 @@ namespace UnityEngine
 				return m_bundle;
 			}
 		}
-
-		public void Dispose() { }
 	}
 
 	public class AssetBundle : Object
 	{
 		readonly HashSet<string> m_names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-		readonly List<Object> m_loaded = new List<Object>();
 
 		internal AssetBundle(string name, string listing)
 		{
@@ -82,26 +78,13 @@ namespace UnityEngine
 			}
 		}
 
-		public Object Load(string name) { return Load(name, typeof(Object)); }
-
-		/// <summary>A new object of that name when the bundle lists it (by path or by name without extension), else null.</summary>
+		/// <summary>
+		/// A new prefab of that name when the bundle lists it (by path or by name without extension) and the type
+		/// takes a GameObject, else null.
+		/// </summary>
 		public Object Load(string name, Type type)
 		{
-			if (m_destroyed || name == null || !m_names.Contains(name)) return null;
-			Object o;
-			if (type == typeof(GameObject)) o = EngineHost.CreatePrefab(name);
-			else if (typeof(Object).IsAssignableFrom(type) && !type.IsAbstract && !typeof(Component).IsAssignableFrom(type)) o = (Object)Activator.CreateInstance(type, true);
-			else if (type.IsAssignableFrom(typeof(Object))) o = new Object();
-			else return null;
-			o.m_name = name;
-			m_loaded.Add(o);
-			return o;
-		}
-
-		public void Unload(bool unloadAllLoadedObjects)
-		{
-			if (unloadAllLoadedObjects) foreach (var o in m_loaded) DestroyImmediate(o);
-			m_destroyed = true;
+			return m_names.Contains(name) && type.IsAssignableFrom(typeof(GameObject)) ? EngineHost.CreatePrefab(name) : null;
 		}
 	}
 }
