@@ -13,7 +13,11 @@ namespace UnityEngine
 		/// <summary>A setting of the stand-in: the desktop player unless the host sets another.</summary>
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.WindowsPlayer;
 		public static bool isPlaying { get { return true; } }
-		public static string loadedLevelName { get; internal set; } = "";
+		/// <summary>The last level LoadLevel loaded, "" before any.</summary>
+		public static string loadedLevelName
+		{
+			get { return EngineHost.LoadedLevels.Count == 0 ? "" : EngineHost.LoadedLevels[EngineHost.LoadedLevels.Count - 1]; }
+		}
 
 		/// <summary>
 		/// Destroys every root object not kept by DontDestroyOnLoad (OnDisable, OnDestroy), then builds the level's
@@ -23,7 +27,6 @@ namespace UnityEngine
 		{
 			foreach (var g in EngineHost.s_objects.ToArray())
 				if (g.transform.m_parent is null && !g.m_keep && !g.m_asset) EngineHost.DestroyNow(g);
-			loadedLevelName = name;
 			EngineHost.LoadedLevels.Add(name);
 			if (EngineHost.s_levels.TryGetValue(name, out var build)) build();
 		}

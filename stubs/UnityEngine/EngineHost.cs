@@ -99,7 +99,6 @@ namespace UnityEngine
 			s_frame = 0;
 			s_time = 0f;
 			Application.platform = RuntimePlatform.WindowsPlayer;
-			Application.loadedLevelName = "";
 			Debug.isDebugBuild = false;
 		}
 
