@@ -10,16 +10,14 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float m_seconds;
 		public WaitForSeconds(float seconds) { m_seconds = seconds; }
 	}
 
 	/// <summary>A running routine: yields null (next frame), WaitForSeconds (engine time), WWW (until done), Coroutine (until it ends) or an IEnumerator (run nested).</summary>
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal readonly MonoBehaviour m_owner;
 		internal bool m_done;
