@@ -6,8 +6,6 @@ using UnityEngine;
 public class DCWebviewManager
 {
 	public UniWebView WebView { get; private set; }
-	/// <summary>Decides from the time the user chose to hide the page whether it shows again; null: always.</summary>
-	public IDCWebviewVisibleChecker VisibleChecker { get; private set; }
 
 	public void ShowWebview(string _url, EWVFrameType _frameType, EWVHideType _hideType, IDCWebviewVisibleChecker _checker)
 	{
@@ -16,7 +14,6 @@ public class DCWebviewManager
 			WebView = new GameObject("UniWebView").AddComponent<UniWebView>();
 			Object.DontDestroyOnLoad(WebView.gameObject);
 		}
-		VisibleChecker = _checker;
 		WebView.Show(_url, (int)_frameType, (int)_hideType);
 	}
 }
