@@ -6,12 +6,10 @@ using UnityEngine;
 public class DCCharCard : MonoBehaviour
 {
 	public int IdCharacter { get; private set; }
-	public bool IsUserCharacter { get; private set; }
 
 	/// <summary>_id is a user character id when _isUserCharacter, else a character table id.</summary>
 	public void SetData(int _id, bool _isUserCharacter)
 	{
 		IdCharacter = _id;
-		IsUserCharacter = _isUserCharacter;
 	}
 }

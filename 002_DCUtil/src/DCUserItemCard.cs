@@ -6,21 +6,15 @@ using UnityEngine;
 public class DCUserItemCard : MonoBehaviour
 {
 	public DCItem.Type ItemType { get; private set; }
-	public int RefId { get; private set; }
-	public bool IsUserItem { get; private set; }
 	public int Count { get; private set; }
-	public bool StackCountVisible { get; private set; }
 
 	public void SetData(DCItem.Type _type, int _refId, bool _isUserItem, int _count)
 	{
 		ItemType = _type;
-		RefId = _refId;
-		IsUserItem = _isUserItem;
 		Count = _count;
 	}
 
 	public void SetActiveStackCount(bool _active)
 	{
-		StackCountVisible = _active;
 	}
 }
