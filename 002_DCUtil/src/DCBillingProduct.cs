@@ -18,7 +18,6 @@ public class DCBillingProduct
 
 	public int ProductId { get { return m_Data.id; } }
 	public string MarketProductId { get { return m_Data.id_market_product; } }
-	public EBillingShop Shop { get { return m_Data.shop; } }
 	public EBillingProductType ProductType { get { return m_Data.type; } }
 	public string ProductTitle { get { return m_Data.title; } }
 	public string ProductDesc { get { return m_Data.desc; } }
