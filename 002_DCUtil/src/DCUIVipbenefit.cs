@@ -13,15 +13,12 @@ public class DCUIVipbenefit : DCSceneElement
 
 	public GameObject BuyButton;
 
-	public bool ShowBuyButton { get; private set; }
-
 	public override bool Open(DCSceneElementData _data, SceneParam _param)
 	{
 		OpenParameter param = _param as OpenParameter;
-		ShowBuyButton = param == null || param.showBuyButton;
 		if (BuyButton)
 		{
-			BuyButton.SetActive(ShowBuyButton);
+			BuyButton.SetActive(param == null || param.showBuyButton);
 		}
 		return base.Open(_data, _param);
 	}
