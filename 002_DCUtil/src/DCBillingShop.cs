@@ -38,14 +38,10 @@ public class DCBillingShop
 		if (m_Products == null || _update)
 		{
 			var products = new System.Collections.Generic.List<DCBillingProduct>();
-			DCNetBillingProduct table = DCTableManager.Instance.GetConstTable<DCNetBillingProduct>();
-			if (table != null)
+			foreach (DCNetBillingProduct.Data data in DCTableManager.Instance.GetConstTable<DCNetBillingProduct>().DataList)
 			{
-				foreach (DCNetBillingProduct.Data data in table.DataList)
-				{
-					if (data.shop == m_Shop)
-						products.Add(DCBillingProduct.Create(data));
-				}
+				if (data.shop == m_Shop)
+					products.Add(DCBillingProduct.Create(data));
 			}
 			m_Products = products.ToArray();
 		}

@@ -21,7 +21,6 @@ public class DCTableManager
 	}
 
 	private List<DCIConstTable> m_Tables = new List<DCIConstTable>();
-	private HashSet<DCIConstTable> m_Loaded = new HashSet<DCIConstTable>();
 	private DCNetCommon m_Common;
 	private DCNetEvolutionLevel m_EvolutionLevel;
 	private DCNetGearLevel m_GearLevel;
@@ -67,26 +66,14 @@ public class DCTableManager
 	}
 
 	/// <summary>Loads the tables document from a file.</summary>
-	public bool Load(string _tablesJsonPath)
+	public void Load(string _tablesJsonPath)
 	{
-		return LoadFromJson(JsonMapper.ToObject(File.ReadAllText(_tablesJsonPath)));
-	}
-
-	/// <summary>False when a table's value is not an array of rows.</summary>
-	public bool LoadFromJson(JsonData _doc)
-	{
-		bool result = true;
-		m_Loaded.Clear();
+		JsonData doc = JsonMapper.ToObject(File.ReadAllText(_tablesJsonPath));
 		foreach (DCIConstTable table in m_Tables)
 		{
 			string name = table.GetType().Name;
-			JsonData rows = _doc.ContainsKey(name) ? _doc[name] : null;
-			if (table.LoadFromJson(rows))
-				m_Loaded.Add(table);
-			else if (rows != null)
-				result = false;
+			table.LoadFromJson(doc.ContainsKey(name) ? doc[name] : null);
 		}
-		return result;
 	}
 
 	/// <summary>The row of type T with that id, null when there is none.</summary>
@@ -101,10 +88,10 @@ public class DCTableManager
 		return null;
 	}
 
-	/// <summary>The table of type T, null when the document did not hold it.</summary>
+	/// <summary>The table of type T, empty when the document did not hold it.</summary>
 	public T GetConstTable<T>() where T : class, DCIConstTable
 	{
-		foreach (DCIConstTable table in m_Loaded)
+		foreach (DCIConstTable table in m_Tables)
 		{
 			if (table is T)
 				return (T)table;

@@ -8,7 +8,7 @@ public class DCVIPMileage
 	/// <summary>Made for an account's level; each method takes the level it answers for.</summary>
 	public DCVIPMileage(int _vipLevel)
 	{
-		m_Table = DCTableManager.Instance.GetConstTable<DCNetVIP>() ?? new DCNetVIP();
+		m_Table = DCTableManager.Instance.GetConstTable<DCNetVIP>();
 	}
 
 	/// <summary>The highest level of the table, 0 when it is empty.</summary>
