@@ -7,7 +7,7 @@ using UnityEngine;
 /// <summary>
 /// The game server's init answer. There is no server here: Init reads it from the settings document at
 /// SettingsPath (patchUrl, docUrl, resourceVersionMin; the game's other settings, when present, go to their statics:
-/// serviceCountry, serverUtcOffsetHours, serviceType, iapPlatform, market; the whole document is kept in Settings).
+/// serviceCountry, serverUtcOffsetHours, serviceType, iapPlatform, market).
 /// </summary>
 public class DCNetwork
 {
@@ -19,22 +19,21 @@ public class DCNetwork
 	public string patchUrl;
 	public string docUrl;
 	public int resourceVersionMin;
-	public JsonData Settings;
 
 	/// <summary>Sets flag_init_api_complete, or flag_network_disconnected when the document can't be read.</summary>
 	public void Init()
 	{
 		try
 		{
-			Settings = JsonMapper.ToObject(File.ReadAllText(SettingsPath));
-			patchUrl = (string)Settings["patchUrl"];
-			docUrl = (string)Settings["docUrl"];
-			resourceVersionMin = (int)Settings["resourceVersionMin"];
-			if (_Setting("serviceCountry") != null) DCVersion.ServiceCountry = (EServiceCountry)Enum.Parse(typeof(EServiceCountry), _Setting("serviceCountry"));
-			if (_Setting("serverUtcOffsetHours") != null) DCServerTime.ServerUtcOffsetHours = double.Parse(_Setting("serverUtcOffsetHours"), CultureInfo.InvariantCulture);
-			if (_Setting("serviceType") != null) DCService.ServiceType = (EServiceType)Enum.Parse(typeof(EServiceType), _Setting("serviceType"));
-			if (_Setting("iapPlatform") != null) DCService.IAPPlatform = (EIAPPlatform)Enum.Parse(typeof(EIAPPlatform), _Setting("iapPlatform"));
-			if (_Setting("market") != null) DCMarket.Name = _Setting("market");
+			JsonData settings = JsonMapper.ToObject(File.ReadAllText(SettingsPath));
+			patchUrl = (string)settings["patchUrl"];
+			docUrl = (string)settings["docUrl"];
+			resourceVersionMin = (int)settings["resourceVersionMin"];
+			if (_Setting(settings, "serviceCountry") != null) DCVersion.ServiceCountry = (EServiceCountry)Enum.Parse(typeof(EServiceCountry), _Setting(settings, "serviceCountry"));
+			if (_Setting(settings, "serverUtcOffsetHours") != null) DCServerTime.ServerUtcOffsetHours = double.Parse(_Setting(settings, "serverUtcOffsetHours"), CultureInfo.InvariantCulture);
+			if (_Setting(settings, "serviceType") != null) DCService.ServiceType = (EServiceType)Enum.Parse(typeof(EServiceType), _Setting(settings, "serviceType"));
+			if (_Setting(settings, "iapPlatform") != null) DCService.IAPPlatform = (EIAPPlatform)Enum.Parse(typeof(EIAPPlatform), _Setting(settings, "iapPlatform"));
+			if (_Setting(settings, "market") != null) DCMarket.Name = _Setting(settings, "market");
 			flag_init_api_complete = true;
 		}
 		catch (Exception e)
@@ -45,8 +44,8 @@ public class DCNetwork
 	}
 
 	// the setting's text (a number as written), null when the document doesn't hold it
-	private string _Setting(string _key)
+	private static string _Setting(JsonData _settings, string _key)
 	{
-		return Settings.ContainsKey(_key) ? (Settings[_key].IsString ? (string)Settings[_key] : Settings[_key].ToJson()) : null;
+		return _settings.ContainsKey(_key) ? (_settings[_key].IsString ? (string)_settings[_key] : _settings[_key].ToJson()) : null;
 	}
 }
