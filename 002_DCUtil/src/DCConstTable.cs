@@ -19,16 +19,11 @@ public class DCConstTable<TData> : DCIConstTable where TData : class
 	private string m_Json;
 
 	/// <summary>Where LoadFromFile and SaveToFile() keep the table.</summary>
-	public string FilePath;
+	private string FilePath { get { return GetType().Name + ".json"; } }
 
 	static DCConstTable()
 	{
 		_RegisterEnums(typeof(TData), new HashSet<Type>());
-	}
-
-	public DCConstTable()
-	{
-		FilePath = GetType().Name + ".json";
 	}
 
 	/// <summary>The row of that id, null when there is none.</summary>
