@@ -26,7 +26,7 @@ public class DCSceneManager
 
 	/// <summary>
 	/// Instantiates the prefab m_Path_UI + _name, opens its element with _param and returns it; null when
-	/// there is no such prefab or element. _navi: the back navigation may close it.
+	/// there is no such prefab or the element does not open. _navi: the back navigation may close it.
 	/// </summary>
 	public DCSceneElement OpenElement(string _name, DCScene _scene, bool _navi, SceneParam _param = null)
 	{
@@ -36,11 +36,6 @@ public class DCSceneManager
 		GameObject obj = Object.Instantiate(prefab) as GameObject;
 		obj.name = _name;
 		DCSceneElement element = obj.GetComponent<DCSceneElement>();
-		if (element == null)
-		{
-			Object.Destroy(obj);
-			return null;
-		}
 		if (_scene == DCScene.common)
 			Object.DontDestroyOnLoad(obj);
 		_Prune();
