@@ -40,12 +40,8 @@ public class DCCharInfoSuperExceedSlot
 	/// </summary>
 	private static ELogicTypeReturnValue _CheckLevelUp(DCNetSuperExceed.Data _data, int _level, DCUserInfoCharacter.Character _userChar)
 	{
-		if (_data == null || _userChar == null || _level < 0)
-			return ELogicTypeReturnValue.error;
 		if (_level >= _data.max_level)
 			return ELogicTypeReturnValue.top_level;
-		if (_level >= _data.id_material.Count || _level >= _data.material_count.Count)
-			return ELogicTypeReturnValue.error;
 
 		DCUserItemData item;
 		Global.instance.Account.userItem.dic.TryGetValue(_data.id_material[_level], out item);
