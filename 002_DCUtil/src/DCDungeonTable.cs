@@ -7,7 +7,6 @@ public class DCDungeonTable
 	public enum eDungeonType
 	{
 		normal,
-		daily,
 		boss,
 		trial,
 	}

@@ -5,9 +5,7 @@ public class DCUITrialDungeonSlot
 {
 	public enum State
 	{
-		Lock,
 		Open,
 		Progress,
-		Clear,
 	}
 }

@@ -3,8 +3,5 @@
 /// </summary>
 public enum TimeUnit
 {
-	SECOND	= 1,
-	MINUTE	= 60,
-	HOUR	= 3600,
 	DAY		= 86400,
 }

@@ -85,7 +85,6 @@ public static class DungeonEntryJob
 			new GameObject("DC_OutGame");
 			GameObject ingame = new GameObject("DC_InGame");
 			manager = ingame.AddComponent<DCInGameManager>();
-			manager.DungeonSub.id = 101;
 			manager.DungeonSub.type = _type;
 			manager.DungeonSub.is_open = _open;
 			DCDungeon dungeon = ingame.AddComponent<DCDungeon>();
