@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// The dungeon's in-game state (DCDungeon.DungeonState): events move it to the state they name, and a
-/// teleport runs the actions added for it once.
+/// The dungeon's in-game state (DCDungeon.DungeonState): the draft_gen event (the one the spawn points
+/// send) enters DraftGen, and a teleport runs the actions added for it once.
 /// </summary>
 public class DCDungeonState
 {
@@ -13,14 +13,8 @@ public class DCDungeonState
 
 	public void SendEvent(EDungeonStateEvent _event)
 	{
-		switch (_event)
-		{
-			case EDungeonStateEvent.change_state_clear: State = EInGameState.Clear; break;
-			case EDungeonStateEvent.change_state_failed: State = EInGameState.Failed; break;
-			case EDungeonStateEvent.change_state_wait_for_result: State = EInGameState.WaitForResult; break;
-			case EDungeonStateEvent.game_end_regroup_formation: State = EInGameState.RegroupFormation; break;
-			case EDungeonStateEvent.draft_gen: State = EInGameState.DraftGen; break;
-		}
+		if (EDungeonStateEvent.draft_gen == _event)
+			State = EInGameState.DraftGen;
 	}
 
 	public void AddTeleportAction(Action _action)
