@@ -29,4 +29,35 @@ public static class Host
 			global.Account.Load(Data(_account));
 		return global;
 	}
+
+	/// <summary>
+	/// A blank placeholder for the UI element prefab of that name (an engine asset): the component T the code
+	/// looks up, registered where the scene manager loads it from.
+	/// </summary>
+	public static T Element<T>(string _name) where T : Component
+	{
+		GameObject prefab = EngineHost.CreatePrefab(_name);
+		EngineHost.RegisterResource(Global.SceneManager.m_Path_UI + _name, prefab);
+		return prefab.AddComponent<T>();
+	}
+
+	/// <summary>A dialog placeholder: DCUIDialog with its message label.</summary>
+	public static void Dialog(string _name)
+	{
+		DCUIDialog dialog = Element<DCUIDialog>(_name);
+		dialog.MessageLabel = Child<UILabel>(dialog.gameObject, "Message");
+	}
+
+	/// <summary>A child object of _parent (a child label, button or part that a field points at).</summary>
+	public static GameObject Child(GameObject _parent, string _name)
+	{
+		GameObject child = new GameObject(_name);
+		child.transform.parent = _parent.transform;
+		return child;
+	}
+
+	public static T Child<T>(GameObject _parent, string _name) where T : Component
+	{
+		return Child(_parent, _name).AddComponent<T>();
+	}
 }

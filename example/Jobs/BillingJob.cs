@@ -145,46 +145,39 @@ public static class BillingJob
 		string ui = Global.SceneManager.m_Path_UI;
 		foreach (var shop in new[] { (CashShop, EBillingShop.cash), (PopupShop, EBillingShop.popup) })
 		{
-			GameObject dlgPrefab = EngineHost.CreatePrefab(shop.Item1);
-			DCBillingShopDlg dlg = dlgPrefab.AddComponent<DCBillingShopDlg>();
+			DCBillingShopDlg dlg = Host.Element<DCBillingShopDlg>(shop.Item1);
 			dlg.BillingShopType = shop.Item2;
-			dlg.m_ScrollView = Child<UIScrollView>(dlgPrefab, "ScrollView");
-			dlg.SlotContainer = Child<UIGrid>(dlg.m_ScrollView.gameObject, "SlotContainer");
-			EngineHost.RegisterResource(ui + shop.Item1, dlgPrefab);
+			dlg.m_ScrollView = Host.Child<UIScrollView>(dlg.gameObject, "ScrollView");
+			dlg.SlotContainer = Host.Child<UIGrid>(dlg.m_ScrollView.gameObject, "SlotContainer");
 		}
 
 		GameObject slotPrefab = EngineHost.CreatePrefab("Slot_Billing_Dia");
 		DCBillingShopSlot slot = slotPrefab.AddComponent<DCBillingShopSlot>();
 		FillShopSlot(slot);
-		slot.EventRibbon = Child(slotPrefab, "EventRibbon");
-		slot.RibbonTitle = Child<UILabel>(slot.EventRibbon, "RibbonTitle");
-		slot.ProductImage = Child<UISprite>(slotPrefab, "ProductImage");
-		slot.RecommendMark = Child(slotPrefab, "RecommendMark");
-		slot.ProductDesc = Child<UILabel>(slotPrefab, "ProductDesc");
-		slot.ProductPrimePrice = Child<UILabel>(slotPrefab, "ProductPrimePrice");
-		slot.RemainTimeForRepurchase = Child<UILabel>(slotPrefab, "RemainTimeForRepurchase");
-		slot.DiscountMark = Child(slotPrefab, "DiscountMark");
-		slot.Discount = Child<UILabel>(slot.DiscountMark, "Discount");
+		slot.EventRibbon = Host.Child(slotPrefab, "EventRibbon");
+		slot.RibbonTitle = Host.Child<UILabel>(slot.EventRibbon, "RibbonTitle");
+		slot.ProductImage = Host.Child<UISprite>(slotPrefab, "ProductImage");
+		slot.RecommendMark = Host.Child(slotPrefab, "RecommendMark");
+		slot.ProductDesc = Host.Child<UILabel>(slotPrefab, "ProductDesc");
+		slot.ProductPrimePrice = Host.Child<UILabel>(slotPrefab, "ProductPrimePrice");
+		slot.RemainTimeForRepurchase = Host.Child<UILabel>(slotPrefab, "RemainTimeForRepurchase");
+		slot.DiscountMark = Host.Child(slotPrefab, "DiscountMark");
+		slot.Discount = Host.Child<UILabel>(slot.DiscountMark, "Discount");
 		slot.ProcessingPrefab = EngineHost.CreatePrefab("Processing");
 		EngineHost.RegisterResource(ui + DCBillingShopSlot.ResourcePath, slotPrefab);
 		GameObject atlas = EngineHost.CreatePrefab("Billing");
 		atlas.AddComponent<UIAtlas>();
 		EngineHost.RegisterResource("Atlas/Billing", atlas);
 
-		GameObject yesno = EngineHost.CreatePrefab("popup_dlg_yesno");
-		yesno.AddComponent<DCUIDialog>().MessageLabel = Child<UILabel>(yesno, "Message");
-		EngineHost.RegisterResource(ui + "popup_dlg_yesno", yesno);
-		GameObject lobby = EngineHost.CreatePrefab("Lobby");
-		lobby.AddComponent<DCLobbyScene>();
-		EngineHost.RegisterResource(ui + "Lobby", lobby);
+		Host.Dialog("popup_dlg_yesno");
+		Host.Element<DCLobbyScene>("Lobby");
 
-		GameObject packDlg = EngineHost.CreatePrefab(PackageShop);
-		packDlg.AddComponent<DCPackageShopDlg>().RootSlot = Child(packDlg, "RootSlot");
-		EngineHost.RegisterResource(ui + PackageShop, packDlg);
+		DCPackageShopDlg packDlg = Host.Element<DCPackageShopDlg>(PackageShop);
+		packDlg.RootSlot = Host.Child(packDlg.gameObject, "RootSlot");
 		GameObject packPrefab = EngineHost.CreatePrefab("Slot_Billing_Pack");
 		DCPackageShopSlot pack = packPrefab.AddComponent<DCPackageShopSlot>();
-		pack.ListItemsLayer1Row = Child(packPrefab, "ListItemsLayer1Row");
-		pack.ListItemsLayer2Row = Child(packPrefab, "ListItemsLayer2Row");
+		pack.ListItemsLayer1Row = Host.Child(packPrefab, "ListItemsLayer1Row");
+		pack.ListItemsLayer2Row = Host.Child(packPrefab, "ListItemsLayer2Row");
 		pack.ListItems1Row = ItemCells(pack.ListItemsLayer1Row, 3);
 		pack.ListItems2Row = ItemCells(pack.ListItemsLayer2Row, 6);
 		FillShopSlot(packPrefab.AddComponent<DCBillingShopSlot>());
@@ -199,9 +192,9 @@ public static class BillingJob
 
 	static void FillShopSlot(DCBillingShopSlot _slot)
 	{
-		_slot.ProductTitle = Child<UILabel>(_slot.gameObject, "ProductTitle");
-		_slot.ProductPrice = Child<UILabel>(_slot.gameObject, "ProductPrice");
-		_slot.PurchaseButton = Child<UIButton>(_slot.gameObject, "PurchaseButton");
+		_slot.ProductTitle = Host.Child<UILabel>(_slot.gameObject, "ProductTitle");
+		_slot.ProductPrice = Host.Child<UILabel>(_slot.gameObject, "ProductPrice");
+		_slot.PurchaseButton = Host.Child<UIButton>(_slot.gameObject, "PurchaseButton");
 	}
 
 	static DCPackageItemSlot[] ItemCells(GameObject _row, int _count)
@@ -209,23 +202,11 @@ public static class BillingJob
 		DCPackageItemSlot[] cells = new DCPackageItemSlot[_count];
 		for (int i = 0; i < _count; ++i)
 		{
-			cells[i] = Child<DCPackageItemSlot>(_row, "Item" + i);
-			cells[i].RootItem = Child(cells[i].gameObject, "RootItem");
-			cells[i].ItemName = Child<UILabel>(cells[i].gameObject, "ItemName");
-			cells[i].PlusMark = Child(cells[i].gameObject, "PlusMark");
+			cells[i] = Host.Child<DCPackageItemSlot>(_row, "Item" + i);
+			cells[i].RootItem = Host.Child(cells[i].gameObject, "RootItem");
+			cells[i].ItemName = Host.Child<UILabel>(cells[i].gameObject, "ItemName");
+			cells[i].PlusMark = Host.Child(cells[i].gameObject, "PlusMark");
 		}
 		return cells;
-	}
-
-	static GameObject Child(GameObject _parent, string _name)
-	{
-		GameObject child = new GameObject(_name);
-		child.transform.parent = _parent.transform;
-		return child;
-	}
-
-	static T Child<T>(GameObject _parent, string _name) where T : Component
-	{
-		return Child(_parent, _name).AddComponent<T>();
 	}
 }

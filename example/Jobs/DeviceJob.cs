@@ -144,11 +144,7 @@ public static class DeviceJob
 		GameObject prefab = EngineHost.CreatePrefab("Xigncode");
 		prefab.AddComponent<DCXigncodeMgr>();
 		EngineHost.RegisterResource("Prefab/System/Xigncode", prefab);
-		prefab = EngineHost.CreatePrefab("ErrorWindow");
-		GameObject label = new GameObject("Message");
-		label.transform.parent = prefab.transform;
-		prefab.AddComponent<DCUIDialog>().MessageLabel = label.AddComponent<UILabel>();
-		EngineHost.RegisterResource("Prefab/UI/ErrorWindow", prefab);
+		Host.Dialog("ErrorWindow");
 		return DCXigncodeMgr.Instance;
 	}
 

@@ -71,14 +71,14 @@ public static class DungeonEntryJob
 		s_seen.Clear();
 		s_known.Clear();
 		Opened.Clear();
-		Element<DCSceneElement>("UserInfoBar");
-		Element<DCWorldMapInfo>("Window_DungeonMap_Sub");
-		Element<DCUISceneElementLoader>("Popup_SceneUILoader");
-		Element<DCWorldMapDungeonTeamCompose>("Window_DungeonMap_Team");
+		Host.Element<DCSceneElement>("UserInfoBar");
+		Host.Element<DCWorldMapInfo>("Window_DungeonMap_Sub");
+		Host.Element<DCUISceneElementLoader>("Popup_SceneUILoader");
+		Host.Element<DCWorldMapDungeonTeamCompose>("Window_DungeonMap_Team");
 		if (_cutscene_element)
-			Element<DCCutSceneController>("CutSceneManager");
-		Element<DCConversationManager>("Conversation_manager");
-		Element<DCSceneScreenShotTexture>("BG");
+			Host.Element<DCCutSceneController>("CutSceneManager");
+		Host.Element<DCConversationManager>("Conversation_manager");
+		Host.Element<DCSceneScreenShotTexture>("BG");
 		DCInGameManager manager = null;
 		EngineHost.RegisterLevel(DCScene.dungeonSub.ToString(), () =>
 		{
@@ -151,12 +151,5 @@ public static class DungeonEntryJob
 		}
 		s_seen = now;
 		Console.WriteLine(_action + ": " + (changes.Count == 0 ? "no change" : string.Join(", ", changes)));
-	}
-
-	static void Element<T>(string _name) where T : DCSceneElement
-	{
-		GameObject prefab = EngineHost.CreatePrefab(_name);
-		prefab.AddComponent<T>();
-		EngineHost.RegisterResource(Global.SceneManager.m_Path_UI + _name, prefab);
 	}
 }

@@ -65,14 +65,14 @@ public static class PatchJob
 		else
 			File.Delete(settings);
 		Global global = Host.Boot(settings);
-		Dialog(DCUtil.DCGameUtil.MessageDialogName);
-		Dialog(DCUtil.DCGameUtil.ErrorDialogName);
+		Host.Dialog(DCUtil.DCGameUtil.MessageDialogName);
+		Host.Dialog(DCUtil.DCGameUtil.ErrorDialogName);
 		EngineHost.RegisterLevel("patch", delegate
 		{
 			GameObject root = new GameObject("PatchScene");
-			UILabel total = Child<UILabel>(root, "labelTotal");
-			UILabel download = Child<UILabel>(root, "labelDownload");
-			UISlider bar = Child<UISlider>(root, "bar");
+			UILabel total = Host.Child<UILabel>(root, "labelTotal");
+			UILabel download = Host.Child<UILabel>(root, "labelDownload");
+			UISlider bar = Host.Child<UISlider>(root, "bar");
 			Scene = root.AddComponent<DCPatchScene>();
 			Scene.labelTotal = total;
 			Scene.labelDownload = download;
@@ -138,20 +138,5 @@ public static class PatchJob
 	{
 		string loaded = _request.LoadedObject ? _request.LoadedObject.GetType().Name + " \"" + _request.LoadedObject.name + "\"" : "none";
 		return _request.Error + ", object " + loaded + ", bundles held [" + string.Join(", ", _request.LoadedAssetBundles) + "]";
-	}
-
-	static void Dialog(string _name)
-	{
-		GameObject prefab = EngineHost.CreatePrefab(_name);
-		DCUIDialog dialog = prefab.AddComponent<DCUIDialog>();
-		dialog.MessageLabel = Child<UILabel>(prefab, "Message");
-		EngineHost.RegisterResource(Global.SceneManager.m_Path_UI + _name, prefab);
-	}
-
-	static T Child<T>(GameObject _parent, string _name) where T : Component
-	{
-		GameObject child = new GameObject(_name);
-		child.transform.parent = _parent.transform;
-		return child.AddComponent<T>();
 	}
 }

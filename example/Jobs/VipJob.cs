@@ -58,12 +58,10 @@ public static class VipJob
 	public static void Boot()
 	{
 		Host.Boot("settings.json", "vip-tables.json", "vip-account.json");
-		GameObject window = EngineHost.CreatePrefab("Window_Billing_Vip");
-		window.AddComponent<DCUIVipbenefit>().BuyButton = Child(window, "BuyButton");
-		EngineHost.RegisterResource(Global.SceneManager.m_Path_UI + "Window_Billing_Vip", window);
-		GameObject notice = EngineHost.CreatePrefab(LevelUpNotice);
-		notice.AddComponent<DCUIVipUpDlg>().LevelUpDesc = Child(notice, "LevelUpDesc").AddComponent<UILabel>();
-		EngineHost.RegisterResource(Global.SceneManager.m_Path_UI + LevelUpNotice, notice);
+		DCUIVipbenefit window = Host.Element<DCUIVipbenefit>("Window_Billing_Vip");
+		window.BuyButton = Host.Child(window.gameObject, "BuyButton");
+		DCUIVipUpDlg notice = Host.Element<DCUIVipUpDlg>(LevelUpNotice);
+		notice.LevelUpDesc = Host.Child<UILabel>(notice.gameObject, "LevelUpDesc");
 	}
 
 	/// <summary>The panel as a screen holds it: its labels and bar, made live (enabled) at once.</summary>
@@ -71,10 +69,10 @@ public static class VipJob
 	{
 		GameObject prefab = EngineHost.CreatePrefab("UserVIP");
 		DCUIUserVIP panel = prefab.AddComponent<DCUIUserVIP>();
-		panel.UserVIPLevel = Child(prefab, "UserVIPLevel").AddComponent<UILabel>();
-		panel.DescUPToNextVIP = Child(prefab, "DescUPToNextVIP").AddComponent<UILabel>();
-		panel.VIPMileageProgress = Child(prefab, "VIPMileageProgress").AddComponent<UIProgressBar>();
-		panel.MileageInProgress = Child(prefab, "MileageInProgress").AddComponent<UILabel>();
+		panel.UserVIPLevel = Host.Child<UILabel>(prefab, "UserVIPLevel");
+		panel.DescUPToNextVIP = Host.Child<UILabel>(prefab, "DescUPToNextVIP");
+		panel.VIPMileageProgress = Host.Child<UIProgressBar>(prefab, "VIPMileageProgress");
+		panel.MileageInProgress = Host.Child<UILabel>(prefab, "MileageInProgress");
 		return UnityEngine.Object.Instantiate(prefab).GetComponent<DCUIUserVIP>();
 	}
 
@@ -123,12 +121,5 @@ public static class VipJob
 	public static void Press(MonoBehaviour _target, string _method)
 	{
 		EventDelegate.Execute(new List<EventDelegate> { new EventDelegate(_target, _method) });
-	}
-
-	private static GameObject Child(GameObject _parent, string _name)
-	{
-		GameObject child = new GameObject(_name);
-		child.transform.parent = _parent.transform;
-		return child;
 	}
 }
