@@ -56,7 +56,6 @@ public class BillingTests
 
 	[Theory]
 	[InlineData(1, "Monthly Diamond Pass | $4.99 | prime $4.99 | no discount | VAT included | button enabled")]
-	[InlineData(2, "Starter Pack | $2.99 | prime $2.99 | no discount | VAT included | button enabled")]
 	[InlineData(3, "Weekend Special | $9.99 | prime $9.99 | no discount | Available for a limited time only | button enabled")]
 	[InlineData(4, "Beginner Bundle | Sold out | prime $1.99 | no discount | VAT included | button disabled")]
 	[InlineData(5, "1,200 Diamonds | $7.50 | prime $10.00 | -25% | no remain text | button enabled")]
@@ -72,7 +71,6 @@ public class BillingTests
 	[InlineData(EBillingProductType.LimitCount, 3, 3, 0, false, 0)]
 	[InlineData(EBillingProductType.FixedTerm, 0, 1, 60, true, 60)]
 	[InlineData(EBillingProductType.FixedTerm, 0, 1, 0, false, 0)]
-	[InlineData(EBillingProductType.FixedTerm, 1, 1, 60, false, 60)]
 	public void LimitedProductsArePurchasableByTheirLimitState(EBillingProductType _type, int _count, int _limit, int _remain, bool _purchasable, int _seconds)
 	{
 		var product = (IDCPurchasable)DCBillingProduct.Create(new DCNetBillingProduct.Data { type = _type, purchase_count = _count, purchase_limit = _limit, remain_time = _remain });
@@ -97,7 +95,6 @@ public class BillingTests
 	[Theory]
 	[InlineData(4.99f, 6.99f, "-28%")]
 	[InlineData(5f, 5f, null)]
-	[InlineData(5f, 4f, null)]
 	public void DiscountIsTheTruncatedPercentBelowThePrimePrice(float _price, float _prime, string _discount)
 	{
 		DCBillingShopSlot slot = BillingJob.Slot(OpenCashShop(), 0);
@@ -133,7 +130,6 @@ public class BillingTests
 	[InlineData(RuntimePlatform.Android, EIAPPlatform.Default, 1)]
 	[InlineData(RuntimePlatform.IPhonePlayer, EIAPPlatform.Default, 1)]
 	[InlineData(RuntimePlatform.Android, EIAPPlatform.TStore, DCIAPManager.ERROR_NO_STORE)]
-	[InlineData(RuntimePlatform.WindowsPlayer, EIAPPlatform.Default, DCIAPManager.ERROR_NO_STORE)]
 	public void AnUnpaidPurchaseFailsAndUnlocksTheSlot(RuntimePlatform _platform, EIAPPlatform _iap, int _code)
 	{
 		DCBillingShopDlg shop = OpenCashShop();

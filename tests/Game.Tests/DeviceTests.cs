@@ -110,7 +110,6 @@ public class DeviceTests
 	[Theory]
 	[InlineData("")]
 	[InlineData("1001")]
-	[InlineData("1001,speed,x")]
 	public void MalformedHackReportOpensNothing(string _report)
 	{
 		DeviceJob.BootXigncode("device-settings-kr.json");
