@@ -32,11 +32,9 @@ public static class UtilsJob
 		Console.WriteLine("  " + common.GetEffectBuffType() + " actor S: " + DCTableUtil.GetEffectBuffPath(common, SizedActor(DCEffectExData.EBodySize.S)));
 
 		Console.WriteLine("-- HttpConnection");
-		var listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		var connection = new HttpConnection { host = "127.0.0.1", port = port, sendTimeout = 3000, receiveTimeout = 5000 };
-		connection.Connect();
+		TcpListener listener;
+		HttpConnection connection = ConnectToListener(out listener);
+		int port = connection.port;
 		Console.WriteLine("  connected to 127.0.0.1:" + port + ": " + connection.client.Connected + "; logged \"" + EngineHost.Logs[EngineHost.Logs.Count - 1] + "\"");
 		using (TcpClient accepted = listener.AcceptTcpClient())
 		{
@@ -74,6 +72,16 @@ public static class UtilsJob
 		var actor = new GameObject("Buffed").AddComponent<DCActor>();
 		actor.BuffManager.AddModifier(_logic, EBuffModifierOperator.multi, _value);
 		return actor;
+	}
+
+	/// <summary>Opens a listener on 127.0.0.1 and connects to it with send and receive timeouts set, as the game's caller does.</summary>
+	public static HttpConnection ConnectToListener(out TcpListener _listener)
+	{
+		_listener = new TcpListener(IPAddress.Loopback, 0);
+		_listener.Start();
+		var connection = new HttpConnection { host = "127.0.0.1", port = ((IPEndPoint)_listener.LocalEndpoint).Port, sendTimeout = 3000, receiveTimeout = 5000 };
+		connection.Connect();
+		return connection;
 	}
 
 	/// <summary>Connects to that port of 127.0.0.1; the error when it fails, else "connected".</summary>

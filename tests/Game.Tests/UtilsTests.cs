@@ -1,4 +1,3 @@
-using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
 using DCUtil;
@@ -57,11 +56,8 @@ public class UtilsTests
 	public void ConnectionSetsTimeoutsAndDisposeClosesTheStream()
 	{
 		EngineHost.Reset();
-		var listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		var connection = new HttpConnection { host = "127.0.0.1", port = port, sendTimeout = 3000, receiveTimeout = 5000 };
-		connection.Connect();
+		TcpListener listener;
+		HttpConnection connection = UtilsJob.ConnectToListener(out listener);
 		Assert.Equal("[Log] TCPClient timeout: 5000 3000", EngineHost.Logs[^1]);
 		using (TcpClient accepted = listener.AcceptTcpClient())
 		{
@@ -70,6 +66,6 @@ public class UtilsTests
 			Assert.Equal(0, accepted.GetStream().Read(new byte[4], 0, 4));
 		}
 		listener.Stop();
-		Assert.StartsWith("ConnectionRefused", UtilsJob.ConnectError(port));
+		Assert.StartsWith("ConnectionRefused", UtilsJob.ConnectError(connection.port));
 	}
 }
