@@ -7,6 +7,7 @@ public class DCUserItemCard : MonoBehaviour
 {
 	public DCItem.Type ItemType { get; private set; }
 	public int Count { get; private set; }
+	public bool StackCountVisible { get; private set; }
 
 	public void SetData(DCItem.Type _type, int _refId, bool _isUserItem, int _count)
 	{
@@ -16,5 +17,6 @@ public class DCUserItemCard : MonoBehaviour
 
 	public void SetActiveStackCount(bool _active)
 	{
+		StackCountVisible = _active;
 	}
 }

@@ -113,7 +113,7 @@ public static class BillingJob
 			{
 				DCCharCard charCard = cell.RootItem.transform.GetChild(0).GetComponent<DCCharCard>();
 				DCUserItemCard itemCard = cell.RootItem.transform.GetChild(0).GetComponent<DCUserItemCard>();
-				card = charCard ? "character card " + charCard.IdCharacter : "item card " + itemCard.ItemType + " x" + itemCard.Count;
+				card = charCard ? "character card " + charCard.IdCharacter : "item card " + itemCard.ItemType + (itemCard.StackCountVisible ? " x" + itemCard.Count : "");
 				card = "\"" + cell.ItemName.text + "\", " + card + (cell.PlusMark.activeSelf ? ", plus" : "");
 			}
 			lines[i] = (oneRow ? "one-row" : "two-row") + " cell " + i + ": " + card;
