@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 /// <summary>
@@ -8,6 +9,8 @@ public class DCSceneElement : MonoBehaviour
 {
 	public DCSceneElementData Data { get; private set; }
 	public SceneParam Param { get; private set; }
+	/// <summary>Called once when the element closes.</summary>
+	public Action CloseDelegate { get; set; }
 
 	public virtual void Awake()
 	{
@@ -27,10 +30,14 @@ public class DCSceneElement : MonoBehaviour
 
 	public virtual void Close(bool immediate = false)
 	{
+		Action close = CloseDelegate;
+		CloseDelegate = null;
 		Global.SceneManager.RemoveElement(this);
 		if (immediate)
 			DestroyImmediate(gameObject);
 		else
 			Destroy(gameObject);
+		if (null != close)
+			close();
 	}
 }

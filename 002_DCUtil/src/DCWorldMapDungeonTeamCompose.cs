@@ -1,4 +1,3 @@
-using System;
 
 /// <summary>
 /// The dungeon team compose window (Window_DungeonMap_Team): its enter button (OnClickEnter) runs the
@@ -14,20 +13,10 @@ public class DCWorldMapDungeonTeamCompose : DCSceneElement
 		public object data;
 	}
 
-	public Action CloseDelegate { get; set; }
 	public DCTeamComposeBehavior Behavior { get; private set; } = new DCTeamComposeBehavior();
 
 	public void OnClickEnter()
 	{
 		Behavior.Enter();
-	}
-
-	public override void Close(bool immediate = false)
-	{
-		Action close = CloseDelegate;
-		CloseDelegate = null;
-		base.Close(immediate);
-		if (null != close)
-			close();
 	}
 }

@@ -7,7 +7,6 @@ using System;
 public class DCWorldMapInfo : DCSceneElement
 {
 	public Action OpenDungeonTeamComposeDelegate { get; set; }
-	public Action CloseDelegate { get; set; }
 	public DCUITrialDungeonSlot.State TrialState { get; private set; } = DCUITrialDungeonSlot.State.Open;
 	/// <summary>The row of the dungeon the map is set up for (Setup), handed on to the team compose.</summary>
 	public DCDungeonTable Dungeon { get; private set; }
@@ -33,14 +32,5 @@ public class DCWorldMapInfo : DCSceneElement
 	{
 		if (null != OpenDungeonTeamComposeDelegate)
 			OpenDungeonTeamComposeDelegate();
-	}
-
-	public override void Close(bool immediate = false)
-	{
-		Action close = CloseDelegate;
-		CloseDelegate = null;
-		base.Close(immediate);
-		if (null != close)
-			close();
 	}
 }
