@@ -1,4 +1,3 @@
-
 /// <summary>
 /// The dungeon team compose window (Window_DungeonMap_Team): its enter button (OnClickEnter) runs the
 /// Behavior; CloseDelegate is called when it closes.
