@@ -204,6 +204,13 @@ public class DCPatchManager : MonoBehaviour
             m_currentDownloadingFileName = bundleDataFileName;
 
             yield return StartCoroutine(DownloadManager.Instance.WaitDownload(bundleDataFileName));
+            WWW www = DownloadManager.Instance.GetWWW(bundleDataFileName);
+            if (www == null || string.IsNullOrEmpty(www.error) == false)
+            {
+                m_assetNameHashTable = null;
+                _error.SetError(DCError.ErrorType.FAILED_TO_LOAD_ASSETBUNDLE, "failed to download " + bundleDataFileName);
+                yield break;
+            }
 
             List<string> listLoadedAssetBundleName = DownloadManager.Instance.getDependList(bundleData.name);
             listLoadedAssetBundleName.Add(bundleData.name);

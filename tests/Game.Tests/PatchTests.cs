@@ -59,6 +59,7 @@ public class PatchTests
 	[InlineData("patch-none", ErrorType.FAILED_TO_GET_VERSION_FROM_PATCHSERVER, false)]
 	[InlineData("patch-badversion", ErrorType.FAILED_TO_READ_VERSION_FROM_PATCHSERVER, false)]
 	[InlineData("patch-nolist", ErrorType.FAILED_TO_DOWNLOADMANAGER_INIT, true)]
+	[InlineData("patch-nobundle", ErrorType.FAILED_TO_LOAD_ASSETBUNDLE, false)]
 	public void AFailedPatchShowsItsCodeAndOkRetries(string _folder, ErrorType _error, bool _afterTheTimeout)
 	{
 		PatchJob.Boot(_folder);
