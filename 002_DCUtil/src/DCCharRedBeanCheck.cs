@@ -684,9 +684,9 @@ public class DCCharRedBeanCheck
 
         var masterData = DCTableManager.Instance.GetConstTableData<DCNetCharacter.Data>(userData.idCharacter);
 
-        // Only characters whose exceed_grade is below the number of exceed groups are checked for
-        // super exceed.
-        if (masterData.id_exceed_group_grade.Count <= userData.exceed_grade)
+        // Only characters whose exceed_grade has reached the number of exceed groups (maximum
+        // exceed) are checked for super exceed.
+        if (masterData.id_exceed_group_grade.Count > userData.exceed_grade)
             return false;
 
         for (int i = 0; i < masterData.id_super_exceed_list.Count; ++i)

@@ -13,7 +13,7 @@ public class RedBeanTests
 		Assert.Equal(new[] { 21 }, check.m_ExceedRedBeanList);
 		Assert.Equal(new[] { 102 }, check.m_ExceedRenBeanUserCharIdList);
 		Assert.Equal(new[] { 103 }, check.m_ExceedGradeUpRedBeanList);
-		Assert.Equal(new[] { 31 }, check.m_SuperExceedRedBeanList[102]);
+		Assert.Equal(new[] { 31 }, check.m_SuperExceedRedBeanList[105]);
 		Assert.Equal(new[] { DCCharInfoDlg.GearSlotIndex.slot1 }, check.m_GearRedBeanEvolution[104]);
 		Assert.True(Flag());
 		int posts = 0;
@@ -82,10 +82,10 @@ public class RedBeanTests
 
 	// Character 2's list: 31 (level_max, 700 x1, x2, then 701 x5), 32 (change_skill_01, top 3), 0, 33 (exceed_upgrade).
 	[Theory]
-	[InlineData(1, new[] { 1, 3, 0, 0 }, new[] { 31 })]     // 32 at its top
-	[InlineData(1, new[] { 0, 0, 0, 0 }, new[] { 31, 32 })] // the id 0 ends the list before 33
-	[InlineData(1, new[] { 2, 0, 0, 0 }, new[] { 32 })]     // 31 lacks 701
-	[InlineData(3, new[] { 0, 0, 0, 0 }, new int[0])]       // exceed grade past the groups
+	[InlineData(3, new[] { 1, 3, 0, 0 }, new[] { 31 })]     // 32 at its top
+	[InlineData(3, new[] { 0, 0, 0, 0 }, new[] { 31, 32 })] // the id 0 ends the list before 33
+	[InlineData(3, new[] { 2, 0, 0, 0 }, new[] { 32 })]     // 31 lacks 701
+	[InlineData(2, new[] { 0, 0, 0, 0 }, new int[0])]       // exceed grade below the top
 	public void SuperExceedListsTheSlotsThatCanLevelUp(int _grade, int[] _levels, int[] _ids)
 	{
 		DCCharRedBeanCheck check = On(new DCUserInfoCharacter.Character { id = 1, idCharacter = 2, exceed_grade = _grade, super_exceed_level = _levels }, 700, 2);
