@@ -24,6 +24,7 @@ public class UtilsTests
 	[InlineData("http://192.168.1.1:80/", "http://[0:0:0:0:0:ffff:c0a8:101]:80/")]
 	[InlineData("http://[::1]:80/", "http://[::1]:80/")]
 	[InlineData("http://localhost:8080/", "http://localhost:8080/")]
+	[InlineData("http://game1.example.com:8080/", "http://game1.example.com:8080/")]	// a digit in a host name
 	[InlineData("http://10.0.0.7/api", "")]
 	public void IPv4UrlBecomesMappedIPv6(string _url, string _expected)
 	{

@@ -6,7 +6,7 @@ namespace DCUtil
 		/// Rewrites an IPv4 host as an IPv4-mapped IPv6 literal, keeping the scheme and port. For
 		/// example, octets 10, 20, 0, 5 become "[0:0:0:0:0:ffff:a14:5]". Returns empty when no
 		/// digit 1-9 appears or the host has no ':' port. Returns _url unchanged when the part
-		/// before the port has no such digit.
+		/// before the port has no such digit, or a part of it is not a number.
 		/// </summary>
 		public static string IPv4ToIPv6Converter( string _url )
 		{
@@ -57,8 +57,9 @@ namespace DCUtil
 				if( string.IsNullOrEmpty( substring ) )
 					return string.Empty;
 
-				// int.Parse throws on a non-numeric octet, and nothing here catches it.
-				ip[ i ] = int.Parse( substring );
+				// A non-numeric part means the host is a name, not an IPv4 address.
+				if( !int.TryParse( substring, out ip[ i ] ) )
+					return _url;
 				temp = temp.Substring( dot_index + 1 );
 			}
 
