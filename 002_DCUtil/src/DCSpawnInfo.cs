@@ -104,7 +104,7 @@ public class DCSpawnInfo : MonoBehaviour
         	if( ConstantFormation || m_team_formation.CheckValid( m_width, m_height, FormationCount, InverseOrder, m_dir, FormationType, HeadOffset ) ) {
         		/// no-op
         	} else {
-        		Destroy( m_team_formation );
+        		Destroy( m_team_formation.gameObject );
         		m_team_formation = null;
         	}
         }
@@ -129,11 +129,13 @@ public class DCSpawnInfo : MonoBehaviour
     {
         if (m_team_formation)
         {
-            // Destroy is deferred in play mode. DestroyImmediate covers edit mode.
+            // Destroy is deferred in play mode. DestroyImmediate covers edit mode. The reference is
+            // dropped either way, so Initialize builds a new formation.
             if(Application.isPlaying)
 				Destroy(m_team_formation.gameObject);
 			else
 				DestroyImmediate(m_team_formation.gameObject);
+            m_team_formation = null;
         }
         if ( _build_team_formation ) {
 			Initialize();

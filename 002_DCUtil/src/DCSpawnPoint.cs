@@ -197,6 +197,7 @@ public class DCSpawnPoint : MonoBehaviour
     public void Add( GameObject _GenObject ) {
 		// チーム位置設定
 		DCActor actor = _GenObject.GetComponent< DCActor >();
+        _GenObject.transform.position = transform.position;
 	    // 出現済み
 	    if ( mSpawnArchived ) {
 	        // All random
@@ -215,7 +216,6 @@ public class DCSpawnPoint : MonoBehaviour
 	        m_pre_gen_object_pool.Add( _GenObject );
 	        m_object_pool.Add( _GenObject );
 	    }
-        _GenObject.transform.position = transform.position;
         
         //スポーンポイント関連設定値調整
         if ( actor ) {
