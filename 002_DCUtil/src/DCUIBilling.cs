@@ -141,6 +141,7 @@ public class DCBillingShopDlg : DCSceneElement
 				Transform tran = SlotContainer.GetChild(_index);
 				if(null != tran)
 				{
+					tran.gameObject.SetActive(true);
 					DCBillingShopSlot slot = tran.GetComponent<DCBillingShopSlot>();
 					if( null != slot)
 					{
@@ -262,7 +263,11 @@ public class DCBillingShopSlot : MonoBehaviour
 	void OnEnable()
 	{
 		// These events carry a market id that the handlers do not check, so any finishing or
-		// failing purchase unlocks a slot that holds a lock.
+		// failing purchase unlocks a slot that holds a lock. Removed first, so enabling the slot
+		// again does not subscribe twice.
+		Global.IAPManager.onInAppPurchaseFinish -= _OnFinishPurchase;
+		Global.IAPManager.onInAppPurchaseFailed -= _OnFailedPurchase;
+		Global.instance.Account.userQuest.m_DelegateChallange.DelDelegate_PostEvent(CallbackQuestPostEvent);
 		Global.IAPManager.onInAppPurchaseFinish += _OnFinishPurchase;
 		Global.IAPManager.onInAppPurchaseFailed += _OnFailedPurchase;
         // Quest post events redraw the repurchase label, because the monthly day count depends on

@@ -115,6 +115,18 @@ public class BillingTests
 	}
 
 	[Fact]
+	public void ASlotHiddenByAShorterListShowsAgainWhenTheListGrows()
+	{
+		DCBillingShopDlg shop = OpenCashShop();
+		Row(1007).shop = EBillingShop.popup;
+		shop.UpdateShop(true);
+		Assert.False(BillingJob.Slot(shop, 6).gameObject.activeSelf);
+		Row(1007).shop = EBillingShop.cash;
+		shop.UpdateShop(true);
+		Assert.True(BillingJob.Slot(shop, 6).gameObject.activeSelf);
+	}
+
+	[Fact]
 	public void GuestConfirmsBeforeThePurchaseStarts()
 	{
 		DCBillingShopSlot slot = BillingJob.Slot(OpenCashShop("billing-guest.json"), 2);
