@@ -207,14 +207,6 @@ public class DCAndroidPermission: MonoBehaviour
 
     public void CompletePermission(string data)
     {
-        if (SuccessDelegate != null)
-        {
-            SuccessDelegate();
-            // Only the success list is cleared here. Fail callbacks stay registered until a
-            // failure or Clear.
-            SuccessDelegate = null;
-        }
-
         DCAndroidNativePermission enum_data = DCAndroidNativePermission.NONE;
 
         // The match is on the exact permission string. An unknown string leaves the cached state
@@ -230,6 +222,15 @@ public class DCAndroidPermission: MonoBehaviour
         if( enum_data != DCAndroidNativePermission.NONE )
         {
             dicPermission[enum_data] = true;
+        }
+
+        // Called after the state is set, so a callback reading GetPermissionState sees the grant.
+        if (SuccessDelegate != null)
+        {
+            SuccessDelegate();
+            // Only the success list is cleared here. Fail callbacks stay registered until a
+            // failure or Clear.
+            SuccessDelegate = null;
         }
 
         bWait = true;

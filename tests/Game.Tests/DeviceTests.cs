@@ -24,6 +24,16 @@ public class DeviceTests
 	}
 
 	[Fact]
+	public void TheSuccessCallbackSeesThePermissionGranted()
+	{
+		DCAndroidPermission permission = DeviceJob.BootPermissionDevice();
+		bool granted = false;
+		permission.CheckPermission(DCAndroidNativePermission.READ_PHONE_STATE, () => granted = permission.GetPermissionState(DCAndroidNativePermission.READ_PHONE_STATE));
+		EngineHost.Tick();
+		Assert.True(granted);
+	}
+
+	[Fact]
 	public void PermissionAnswerOfAnUnknownStringRunsCallbacksAndChangesNoState()
 	{
 		DCAndroidPermission permission = DeviceJob.BootPermissionDevice();
