@@ -29,7 +29,10 @@ namespace HTTP
 			UnityEngine.Debug.Log("TCPClient timeout: "+client.ReceiveTimeout+" "+client.SendTimeout);
 		}
 		public void Dispose(){
-			stream.Dispose();
+			if (stream != null)
+				stream.Dispose();
+			if (client != null)
+				client.Close();
 		}
 	}
 }
